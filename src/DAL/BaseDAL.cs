@@ -43,7 +43,7 @@ namespace EVBEVO.DAL
 		}
 
 		/// <summary>
-		/// 增加一条数据的SQL，值按顺序放入values
+		/// 增加一条数据的SQL（数字主键自增，不写；空值不写），值按顺序放入values
 		/// </summary>
 		protected string InsertSql(T model, List<object> values)
 		{
