@@ -72,8 +72,8 @@ namespace EVBEVO.BLL
 			{
 				try
 				{
-					// Failures while loading or caching are swallowed and give null, so callers
-					// must handle a null result.
+					// Failures while loading or caching are thrown on to the caller; only a missing
+					// id gives null.
 					objModel = dal.GetModel(id);
 					if (objModel != null)
 					{
@@ -84,7 +84,7 @@ namespace EVBEVO.BLL
 						EVBEVO.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
-				catch{}
+				catch{throw;}
 			}
 			return (EVBEVO.Model.CY_HisDjMx)objModel;
 		}

@@ -72,7 +72,7 @@ namespace EVBEVO.BLL
 						Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
-				catch{}
+				catch{throw;}
 			}
 			return (EVBEVO.Model.CY_Leibie)objModel;
 		}

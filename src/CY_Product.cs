@@ -92,7 +92,7 @@ namespace EVBEVO.BLL
 						Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
-				catch{}
+				catch{throw;}
 			}
 			return (EVBEVO.Model.CY_Product)objModel;
 		}

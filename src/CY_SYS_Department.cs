@@ -81,7 +81,7 @@ namespace EVBEVO.BLL
 						Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
-				catch{}
+				catch{throw;}
 			}
 			return (EVBEVO.Model.CY_SYS_Department)objModel;
 		}

@@ -77,8 +77,8 @@ namespace EVBEVO.BLL
 			// cached, so every lookup of a missing ID queries again.
 			if (objModel == null)
 			{
-				// Any exception while loading or caching is swallowed. The caller then gets null,
-				// or whatever was loaded before the failure, and sees no error.
+				// Any exception while loading or caching is thrown on to the caller; only a missing
+				// record gives null.
 				try
 				{
 					objModel = dal.GetModel(ID);
@@ -91,7 +91,7 @@ namespace EVBEVO.BLL
 						EVBEVO.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
-				catch{}
+				catch{throw;}
 			}
 			// The entry is not cleared by Update or Delete in this class, so a cached table can
 			// show stale status or lock flags until it expires.

@@ -79,7 +79,7 @@ namespace EVBEVO.BLL
 						Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
-				catch{}
+				catch{throw;}
 			}
 			return (EVBEVO.Model.CY_TuiDanModel)objModel;
 		}

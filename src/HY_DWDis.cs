@@ -68,8 +68,8 @@ namespace EVBEVO.BLL
 			{
 				try
 				{
-					// Exceptions from the data layer or the cache are swallowed and null is
-					// returned, so a database failure looks the same as a missing record.
+					// Exceptions from the data layer or the cache are thrown on, so a database
+					// failure is not taken for a missing record.
 					objModel = dal.GetModel(ID);
 					if (objModel != null)
 					{
@@ -80,7 +80,7 @@ namespace EVBEVO.BLL
 						EVBEVO.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
-				catch{}
+				catch{throw;}
 			}
 			return (EVBEVO.Model.HY_DWDis)objModel;
 		}

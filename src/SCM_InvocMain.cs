@@ -76,7 +76,7 @@ namespace EVBEVO.BLL
 			{
 				try
 				{
-					// Loading errors are swallowed and the caller receives null. A bill number
+					// Loading errors are thrown on to the caller. A bill number
 					// with no record is never cached, so each lookup queries again.
 					objModel = dal.GetModel(BillNo);
 					if (objModel != null)
@@ -88,7 +88,7 @@ namespace EVBEVO.BLL
 						EVBEVO.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
-				catch{}
+				catch{throw;}
 			}
 			return (EVBEVO.Model.SCM_InvocMain)objModel;
 		}
