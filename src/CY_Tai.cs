@@ -413,9 +413,9 @@ namespace EVBEVO.BLL
         /// <summary>
         /// 清除多个台的状态
         /// </summary>
-        public void ClearTaiStatus(List<int> strBH)
+        public void ClearTaiStatus(List<int> taiIds)
         {
-            dal.ClearTaiStatus(strBH);
+            dal.ClearTaiStatus(taiIds);
         }
        
         /// <summary>
@@ -429,9 +429,9 @@ namespace EVBEVO.BLL
         /// <summary>
         /// 批量台已定
         /// </summary>
-        public void UpdateTaiDQ(List<int> strBH)
+        public void UpdateTaiDQ(List<int> taiIds)
         {
-            dal.UpdateTaiDQ(strBH);
+            dal.UpdateTaiDQ(taiIds);
         }
 
         /// <summary>
