@@ -172,8 +172,7 @@ namespace EVBEVO.BLL
 
         public DataTable GetBig(string code)
         {
-            DataTable dt = dal.GetList("  BigCode='" + (code ?? "").Replace("'", "''") + "' and Isnull(SmallCode,'')=''").Tables[0];
-            return dt;
+            return dal.GetList("  BigCode='" + (code ?? "").Replace("'", "''") + "' and Isnull(SmallCode,'')=''").Tables[0];
         }
 
         public bool SmallExists(string bigCode, string smallCode)
@@ -193,8 +192,7 @@ namespace EVBEVO.BLL
 
         public DataTable GetSmall(string bigCode, string smallCode)
         {
-            DataTable dt = dal.GetList("  BigCode='" + (bigCode ?? "").Replace("'", "''") + "' and SmallCode='" + (smallCode ?? "").Replace("'", "''") + "' and Isnull(SmallCode,'')!=''").Tables[0];
-            return dt;
+            return dal.GetList("  BigCode='" + (bigCode ?? "").Replace("'", "''") + "' and SmallCode='" + (smallCode ?? "").Replace("'", "''") + "' and Isnull(SmallCode,'')!=''").Tables[0];
         }
 
         public string GetMaxDLCode() 

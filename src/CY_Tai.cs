@@ -376,7 +376,6 @@ namespace EVBEVO.BLL
             // A null or empty list does nothing, so no malformed "in()" clause is ever built.
             if (taiIds != null && taiIds.Count > 0)
             {
-                List<EVBEVO.Model.CY_Tai> taiList = new List<EVBEVO.Model.CY_Tai>();
                 StringBuilder strWhere = new StringBuilder(" Id in(");
                 foreach (int taiId in taiIds)
                 {
@@ -386,7 +385,7 @@ namespace EVBEVO.BLL
                 }
                 // The trailing comma is cut off before closing the paren, giving " Id
                 // in('3','7')".
-                taiList = GetModelList(strWhere.ToString().Substring(0, strWhere.Length - 1) + ")");
+                List<EVBEVO.Model.CY_Tai> taiList = GetModelList(strWhere.ToString().Substring(0, strWhere.Length - 1) + ")");
                 // The ids are turned into (TingBH, TaiBH) pairs because the data-layer update
                 // works on those pairs, not on ids. Ids that match no row are silently dropped.
                 if (taiList != null && taiList.Count > 0)
@@ -394,8 +393,7 @@ namespace EVBEVO.BLL
                     List<string[]> taiArr = new List<string[]>();
                     foreach (EVBEVO.Model.CY_Tai tai in taiList)
                     {
-                        string[] bh = new string[2] { tai.TingBH, tai.TaiBH };
-                        taiArr.Add(bh);
+                        taiArr.Add(new string[] { tai.TingBH, tai.TaiBH });
                     }
                     dal.UpdateTaiStatus(taiArr, status);
                 }
@@ -486,7 +484,7 @@ namespace EVBEVO.BLL
         /// <summary>
         /// 更新流水号和人数
         /// </summary>
-        public System.Collections.Generic.List<string> UpdateLSHList(string ting, string tai, string lsh)
+        public List<string> UpdateLSHList(string ting, string tai, string lsh)
         {
             return dal.UpdateLSHList(ting, tai, lsh);
         }
